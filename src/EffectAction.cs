@@ -1,0 +1,21 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Serializable so Unity shows and saves these fields in the inspector.
+/// </summary>
+[System.Serializable]
+public class SceneEffectData
+{
+	public string m_name;
+	public Vector3 m_position_offset;
+	public EffectManager m_effect_sync;
+}
+[System.Serializable]
+public class BasicEffectData
+{
+	public string m_name;
+	public EffectManager m_effect_random;
+	public EffectManager m_effect_sync;
+}
