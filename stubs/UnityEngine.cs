@@ -102,10 +102,6 @@ namespace UnityEngine
 			}
 			WaitForSeconds w = body.Current as WaitForSeconds;
 			wake = Time.time + (w == null ? Time.deltaTime : w.seconds);
-			if (!Host.routines.Contains(this))
-			{
-				Host.routines.Add(this);
-			}
 		}
 	}
 
@@ -219,7 +215,9 @@ namespace UnityEngine
 	{
 		public void StartCoroutine(IEnumerator routine)
 		{
-			new Routine { body = routine }.Step();
+			Routine r = new Routine { body = routine };
+			Host.routines.Add(r);
+			r.Step();
 		}
 	}
 
