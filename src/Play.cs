@@ -75,6 +75,12 @@ public class Play : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
+		if (Input.GetKeyDown (KeyCode.Escape)) 
+		{	
+			
+			Application.LoadLevel("Menu");
+		}
+
 		if (left)
 		{
 			// Position snaps to x = -1 or 1; the negative x scale mirrors the sprite on the right
@@ -118,12 +124,6 @@ public class Play : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-		if (Input.GetKeyDown (KeyCode.Escape)) 
-		{	
-			
-			Application.LoadLevel("Menu");
-		}
-
 		if (re_play)
 		{
 			// After RePlay the panel shrinks each step; once its scale goes negative the scene
