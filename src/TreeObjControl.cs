@@ -3,7 +3,7 @@ using System.Collections;
 
 public class TreeObjControl : MonoBehaviour {
 
-	private UILabel lb_socre;
+	private UILabel lb_score;
 
 	public static int score;
 	public static int level;
@@ -18,8 +18,8 @@ public class TreeObjControl : MonoBehaviour {
 	
 	public static float throwwood;
 	
-	private Vector2 taget;
-	private float maxping = 1.16f;
+	private Vector2 target;
+	private float chop_distance = 1.16f;
 
 	public static bool start_game = false;
 
@@ -39,14 +39,14 @@ public class TreeObjControl : MonoBehaviour {
 	{
 		
 		// x = 100 marks no target yet, so Update leaves the tree still until the first chop.
-		taget = new Vector2 (100,transform.position.y);
+		target = new Vector2 (100,transform.position.y);
 		score = 0;
 		level = 0;
 		throwwood = -1;
 		start_game = false;
 		
 		
-		lb_socre = GameObject.FindGameObjectWithTag("lb_score").GetComponent<UILabel>();
+		lb_score = GameObject.FindGameObjectWithTag("lb_score").GetComponent<UILabel>();
 		lb_level = GameObject.FindGameObjectWithTag("lb_level").GetComponent<UILabel>();
 		tap =  GameObject.FindGameObjectsWithTag("tap");
 		lb_level.text = string.Empty;
@@ -57,11 +57,11 @@ public class TreeObjControl : MonoBehaviour {
 	
 	void Update () 
 	{
-		lb_socre.text = string.Empty + score;
+		lb_score.text = string.Empty + score;
 
-		if (taget.x != 100f)
+		if (target.x != 100f)
 		{			
-			transform.position = Vector3.MoveTowards(transform.position, taget  , Time.deltaTime * 10);
+			transform.position = Vector3.MoveTowards(transform.position, target  , Time.deltaTime * 10);
 		}
 	}
 	
@@ -114,10 +114,10 @@ public class TreeObjControl : MonoBehaviour {
 				
 				
 				// Snaps to the pending target if the last slide has not finished, so each chop
-				// moves exactly maxping.
-				if (transform.position.y != taget.y)
+				// moves exactly chop_distance.
+				if (transform.position.y != target.y)
 				{
-					transform.position = taget;
+					transform.position = target;
 				}
 				
 				score++;
@@ -127,7 +127,7 @@ public class TreeObjControl : MonoBehaviour {
 				// this chop.
 				InstanceWood(CheckNode.is_TreeNode);
 				CheckNode.is_TreeNode = false;
-				taget = new Vector2 (transform.position.x , transform.position.y - maxping);
+				target = new Vector2 (transform.position.x , transform.position.y - chop_distance);
 			}
 		}
 	}
@@ -152,9 +152,9 @@ public class TreeObjControl : MonoBehaviour {
 			
 			if (!Play.check_die)
 			{
-				if (transform.position.y != taget.y)
+				if (transform.position.y != target.y)
 				{
-					transform.position = taget;
+					transform.position = target;
 				}
 				
 				score++;
@@ -162,7 +162,7 @@ public class TreeObjControl : MonoBehaviour {
 				checklevel();
 				InstanceWood(CheckNode.is_TreeNode);
 				CheckNode.is_TreeNode = false;
-				taget = new Vector2 (transform.position.x , transform.position.y - maxping);
+				target = new Vector2 (transform.position.x , transform.position.y - chop_distance);
 			}
 
 		}
