@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class BloodControl : MonoBehaviour {
 
-	public static float detal_blood;
+	public static float delta_blood;
 
 	// Use this for initialization
 	void Start () 
 	{
-		detal_blood = 0.0f;
+		delta_blood = 0.0f;
 	}
 	
 	// Update is called once per frame
@@ -19,14 +19,14 @@ public class BloodControl : MonoBehaviour {
 			return;
 		}
 
-		if (detal_blood > 0.0f)
+		if (delta_blood > 0.0f)
 		{
 			// Refill only below 0.95 of full; clearing the pending amount makes each chop count
 			// once.
 			if (this.transform.localScale.x < 0.95f)
 			{
-				this.transform.localScale = new Vector2(transform.localScale.x + detal_blood, transform.localScale.y);
-				detal_blood = 0.0f;
+				this.transform.localScale = new Vector2(transform.localScale.x + delta_blood, transform.localScale.y);
+				delta_blood = 0.0f;
 				
 			}
 		}	

@@ -108,7 +108,7 @@ public class TreeObjControl : MonoBehaviour {
 			// right chop.
 			throwwood = 1;
 			
-			BloodControl.detal_blood = 0.05f;
+			BloodControl.delta_blood = 0.05f;
 			if (!Play.check_die)
 			{
 				
@@ -148,7 +148,7 @@ public class TreeObjControl : MonoBehaviour {
 			Play.right = true;
 			throwwood = -1;
 			
-			BloodControl.detal_blood = 0.05f;
+			BloodControl.delta_blood = 0.05f;
 			
 			if (!Play.check_die)
 			{
