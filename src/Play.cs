@@ -29,7 +29,7 @@ public class Play : MonoBehaviour {
 	public static Animator anim;
 
 
-	private bool ckeck_rip;
+	private bool check_rip;
 	private bool re_play;
 
 
@@ -42,7 +42,7 @@ public class Play : MonoBehaviour {
 	void Start () {
 
 		startsdk ();
-		ckeck_rip = true;
+		check_rip = true;
 		left = false;
 		right = true;
 		check_die = false;
@@ -95,12 +95,12 @@ public class Play : MonoBehaviour {
 		}
 		if (check_die)
 		{
-			// ckeck_rip makes the death sequence run only on the first frame of check_die.
-			if(ckeck_rip){
+			// check_rip makes the death sequence run only on the first frame of check_die.
+			if(check_rip){
 
 				interAdControl.showAd("game_over",intersAdsGameOver);
 				
-				ckeck_rip = false;
+				check_rip = false;
 				// checkScore stores a new best before lbbest reads it back, so this order matters.
 				lbscore.text = checkScore(TreeObjControl.score)+"";
 				lbbest.text = PlayerPrefs.GetInt("high")+"";
