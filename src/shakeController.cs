@@ -5,10 +5,10 @@ public class shakeController : MonoBehaviour
 {
     public float shakeX;
     public float SkakeY;
-    Vector2 tranformss;
+    Vector2 startPosition;
     void Start()
     {
-        tranformss = transform.position;
+        startPosition = transform.position;
     }
 
     void Update()
@@ -17,8 +17,8 @@ public class shakeController : MonoBehaviour
         {
             // Each frame offsets from the start position, not the last one, so the jitter never
             // drifts.
-            float shakex = tranformss.x + UnityEngine.Random.Range(-shakeX, shakeX);
-            float shakey = tranformss.y + UnityEngine.Random.Range(-SkakeY, SkakeY);
+            float shakex = startPosition.x + UnityEngine.Random.Range(-shakeX, shakeX);
+            float shakey = startPosition.y + UnityEngine.Random.Range(-SkakeY, SkakeY);
 
             if (this.name == "Main Camera")
             {
